@@ -16,9 +16,9 @@ public class RequestStateTests
         // The last character takes bytes 1023 and 1024, across two reads.
         string text = new string('a', 1023) + "\u00e9";
         state.ResponseStream = new MemoryStream(Encoding.UTF8.GetBytes(text));
-        char[] chars = new char[1024];
+        char[] chars = new char[state.BufferRead.Length];
         int read;
-        while ((read = state.ResponseStream.Read(state.BufferRead, 0, 1024)) > 0)
+        while ((read = state.ResponseStream.Read(state.BufferRead, 0, state.BufferRead.Length)) > 0)
         {
             state.RequestData.Append(chars, 0, state.StreamDecode.GetChars(state.BufferRead, 0, read, chars, 0));
         }
